@@ -94,6 +94,7 @@ public class GameMode
 
 	public virtual void drawEndGameScreen()
 	{
+		drawResultBox(this.hasWon ? "Round won" : "Round lost");
 	}
 
 	public virtual void drawResultBox(string text)

@@ -49,6 +49,10 @@ public class mainMenu : MonoBehaviour {
 		if (drawMenuOption("Quit","quitButton",3)) {	
 			Application.Quit();
 		}
+		if (drawMenuOption("Dam Mission",null,4)) {
+			selectedGamemode = new DamMissionMode();
+			Application.LoadLevel("Dam");
+		}
 	}
 	
 	/*
