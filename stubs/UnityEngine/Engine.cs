@@ -109,11 +109,20 @@ namespace UnityEngine
 		{
 			var live = new List<MonoBehaviour>();
 			foreach (GameObject o in objects.ToArray())
-				if (o.active && !o.destroyed)
-					foreach (Component c in o.components.ToArray())
-						if (c is MonoBehaviour && ((MonoBehaviour)c).enabled)
-							live.Add((MonoBehaviour)c);
+				if (!o.destroyed)
+					live.AddRange(Behaviours(o));
 			return live;
+		}
+
+		// The enabled behaviours of an active object.
+		static List<MonoBehaviour> Behaviours(GameObject o)
+		{
+			var found = new List<MonoBehaviour>();
+			if (o.active)
+				foreach (Component c in o.components)
+					if (c is MonoBehaviour && ((MonoBehaviour)c).enabled)
+						found.Add((MonoBehaviour)c);
+			return found;
 		}
 
 		static List<Timed> Due(List<Timed> timers)
@@ -164,10 +173,8 @@ namespace UnityEngine
 		// Calls the named method on every enabled behaviour of an active object, with the value if it takes one.
 		internal static void Send(GameObject o, string method, object value)
 		{
-			if (o.active)
-				foreach (Component c in o.components.ToArray())
-					if (c is MonoBehaviour && ((MonoBehaviour)c).enabled)
-						Call(c, method, value);
+			foreach (MonoBehaviour b in Behaviours(o))
+				Call(b, method, value);
 		}
 
 		static object Call(Component c, string name, object value = null)

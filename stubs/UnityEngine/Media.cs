@@ -68,8 +68,13 @@ namespace UnityEngine
 		{
 			get
 			{
-				GameObject o = Engine.objects.Find(g => g.active && g.tag == "MainCamera" && g.GetComponent(typeof(Camera)) && ((Camera)g.GetComponent(typeof(Camera))).enabled);
-				return o == null ? null : (Camera)o.GetComponent(typeof(Camera));
+				foreach (GameObject o in Engine.objects)
+				{
+					var camera = (Camera)o.GetComponent(typeof(Camera));
+					if (o.active && o.tag == "MainCamera" && camera && camera.enabled)
+						return camera;
+				}
+				return null;
 			}
 		}
 
@@ -90,9 +95,10 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (Camera.main == null)
+				Camera main = Camera.main;
+				if (main == null)
 					return false;
-				Vector3 p = Camera.main.WorldToScreenPoint(transform.position);
+				Vector3 p = main.WorldToScreenPoint(transform.position);
 				return p.z > 0 && p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height;
 			}
 		}

@@ -164,13 +164,14 @@ namespace UnityEngine
 					body.velocity = new Vector3(body.velocity.x, 0, body.velocity.z);
 			}
 			List<Collider> all = InScene<Collider>();
+			List<Rigidbody> bodies = all.ConvertAll(c => c.attachedRigidbody);
 			var now = new HashSet<(Collider, Collider)>();
 			var fresh = new List<(Collider, Collider)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					Collider a = all[i], b = all[j];
-					if (a.attachedRigidbody == b.attachedRigidbody || ignored.Contains((a, b)) || ignoredLayers.Contains((a.gameObject.layer, b.gameObject.layer)) || !Touch(a, b))
+					if (bodies[i] == bodies[j] || ignored.Contains((a, b)) || ignoredLayers.Contains((a.gameObject.layer, b.gameObject.layer)) || !Touch(a, b))
 						continue;
 					now.Add((a, b));
 					if (!touching.Contains((a, b)))
