@@ -55,15 +55,14 @@ public class healthManager : MonoBehaviour {
 	
 	//check given health variable
 	public bool isAlive () {
-		// Substring(0,6) throws if the object's name is shorter than six characters.
-		if (Global.godMode && this.transform.gameObject.name.Substring(0,6) == "Player") 
+		if (Global.godMode && this.transform.gameObject.name.StartsWith("Player")) 
 			return true;
 		else
 			return (health > 0);
 	}
 	public bool isAliveUpdate()
 	{
-		if(Global.godMode && this.transform.gameObject.name.Substring(0,6) == "Player") {
+		if(Global.godMode && this.transform.gameObject.name.StartsWith("Player")) {
 			this.wasAlive = true;
 			return true;
 		}

@@ -69,15 +69,22 @@ public class Store : playerInteractor
 			// adding a duplicate.
 			if (inventoryWeapon.weaponName == ownedWeapon.weaponName)
 			{
+				// A full frisbee gets no ammo from addAmmoToFrisbee, so it is not charged for.
+				if (ownedWeapon.ammoCounter.ammo == ownedWeapon.ammoCounter.ammoIncrement)
+				{
+					return;
+				}
 				addAmmoToFrisbee(i);
-				// A refill charges the listed cost even when addAmmoToFrisbee adds no ammo.
 				Global.balance -= inventoryWeapon.cost;
 				return;
 			}
 		}
+		// A new frisbee costs 10 more than its listed price.
+		if (!canSell(inventoryWeapon.cost + 10))
+		{
+			return;
+		}
 		loadout.weapons.Add(weapons[weaponIndex]);
-		// A new frisbee costs 10 more than its listed price; only the cost itself was checked
-		// against the balance.
 		Global.balance -= inventoryWeapon.cost + 10;
 	}
 

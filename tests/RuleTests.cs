@@ -17,6 +17,9 @@ public class RuleTests
 		Global.balance = 55;
 		store.addItemToPlayer(2);
 		Assert.Equal(55, Global.balance);
+		Global.balance = 65;
+		store.addItemToPlayer(2);
+		Assert.Equal(65, Global.balance);
 		Global.balance = 100;
 		((InventoryWeapon)owned[0]).ammoCounter.takeShot();
 		store.addItemToPlayer(0);
@@ -106,6 +109,7 @@ public class RuleTests
 	{
 		var player = (healthManager)new GameObject("Player(Clone)").AddComponent(typeof(healthManager));
 		var enemy = (healthManager)new GameObject("Enemy(Clone)").AddComponent(typeof(healthManager));
+		var car = (healthManager)new GameObject("Car").AddComponent(typeof(healthManager));
 		player.maxHealth = 150;
 		player.health = 90;
 		player.heal(30);
@@ -113,9 +117,10 @@ public class RuleTests
 		player.health = 0;
 		Assert.False(player.isAlive());
 		Global.godMode = true;
-		bool playerAlive = player.isAlive(), enemyAlive = enemy.isAlive();
+		bool playerAlive = player.isAlive(), enemyAlive = enemy.isAlive(), carAlive = car.isAlive();
 		Global.godMode = false;
 		Assert.True(playerAlive);
 		Assert.False(enemyAlive);
+		Assert.False(carAlive);
 	}
 }
