@@ -16,8 +16,7 @@ public class SurvivalMode : GameMode
 
 	public override void setup()
 	{
-		// Wave numbering starts from Global.waveStart; the first spawnWave then credits that wave
-		// number as cleared.
+		// Wave numbering starts from Global.waveStart; the first spawnWave credits no wave as cleared.
 		wave = Global.waveStart;
 		reinforcementTimer = new ReloadTimer(2);
 		nextWaveTimer = new ReloadTimer(20);
@@ -64,7 +63,10 @@ public class SurvivalMode : GameMode
 
 	public virtual void spawnWave()
 	{
-		stats.clearWave((int)wave);
+		if (wave > Global.waveStart)
+		{
+			stats.clearWave((int)wave);
+		}
 		wave += 1;
 		enemies = new Array();
 		((healthManager)player.GetComponent(typeof(healthManager))).heal(100);

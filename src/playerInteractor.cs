@@ -74,13 +74,12 @@ public partial class playerInteractor : MonoBehaviour {
 	*/
 	public void OnGUI () {
 	
-		// The "Z" marker is placed at the raw WorldToScreenPoint coordinates. GUI space has its y
-		// axis flipped relative to those, so the marker lines up vertically only near the screen's
-		// middle.
+		// WorldToScreenPoint counts y from the bottom while GUI rects count from the top,
+		// hence the flip.
 		if(canBeEntered() && !isOccupied)
 			GUIHandler.box(new Rect(
 			view.camera.WorldToScreenPoint(transform.position).x,
-			view.camera.WorldToScreenPoint(transform.position).y,30,30),"Z");
+			Screen.height - view.camera.WorldToScreenPoint(transform.position).y,30,30),"Z");
 	
 		if (this.health && this.health.isAlive() && this.isOccupied) {
 			playerInsideGUIEvent();

@@ -148,7 +148,7 @@ public class JobTests
 		Assert.Contains("sound: death", output);
 		Assert.Single(Play.All("Ragdoll(Clone)"));
 		Assert.Contains("box \"#115\"", Play.Screen);
-		Assert.Equal(100 + 10, Play.XP(Play.Mode.stats));
+		Assert.Equal(10, Play.XP(Play.Mode.stats));
 	}
 
 	[Fact]
@@ -293,9 +293,9 @@ public class JobTests
 	{
 		Play.Start("click carlisleButton", "frames 100");
 		Stats stats = Play.Mode.stats;
-		Assert.Equal(10, stats.getLevel());
-		Assert.Equal(10, stats.getRemainingXP());
+		Assert.Equal(3, stats.getLevel());
+		Assert.Equal(1, stats.getRemainingXP());
 		Assert.Equal(1, stats.getKDR());
-		Assert.Equal(1, stats.getWavesPerDeath());
+		Assert.Equal(0, stats.getWavesPerDeath());
 	}
 }
