@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -26,7 +25,7 @@ public class DJOfAudio : MonoBehaviour
 		// The next track starts once fewer than 8 seconds of the current one remain.
 		if (this.audio.time <= (this.audio.clip.length - 8))
 		{
-			Debug.Log(RuntimeServices.op_Addition("Song is playing ", this.audio.time));
+			Debug.Log("Song is playing " + this.audio.time);
 		}
 		else
 		{

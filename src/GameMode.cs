@@ -74,15 +74,11 @@ public class GameMode
 	}
 	public virtual void clearAllEnemies()
 	{
-		Transform enemy= null;
 		int i = 0;
 		while (i < this.enemies.length)
 		{
-			object enemy2 = this.enemies[i];
-			// Entries are coerced to Transform; already destroyed ones test false and are skipped.
-			if (!(enemy2 is Transform))
-				enemy2 = global::Boo.Lang.Runtime.RuntimeServices.Coerce(enemy2, typeof(UnityEngine.Transform));
-			enemy = ((Transform)(enemy2));
+			// Already destroyed entries test false and are skipped.
+			Transform enemy = (Transform)this.enemies[i];
 			if (enemy)
 			{
 				UnityEngine.Object.Destroy(enemy.gameObject);

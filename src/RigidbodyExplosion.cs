@@ -25,14 +25,9 @@ public class RigidbodyExplosion : global::UnityEngine.MonoBehaviour
 		var explosionPosition = this.transform.position;
 		var colliders = UnityEngine.Physics.OverlapSphere(explosionPosition, this.explosionRadius);
 
-		int i = 0;
-	
-		global::UnityEngine.Collider[] enumerator;
-		enumerator = colliders;
-		
-		for( i = 0; i < enumerator.Length; ++i )
+		for( int i = 0; i < colliders.Length; ++i )
 		{
-			global::UnityEngine.Collider hit = enumerator[i];
+			global::UnityEngine.Collider hit = colliders[i];
 			if (!hit)
 			{
 				continue;
@@ -44,7 +39,7 @@ public class RigidbodyExplosion : global::UnityEngine.MonoBehaviour
 					hit.rigidbody.AddExplosionForce(this.explosionPower, explosionPosition, this.explosionRadius, 3.0f);
 					var closestPoint = hit.rigidbody.ClosestPointOnBounds(explosionPosition);
 					var distance = UnityEngine.Vector3.Distance(closestPoint, explosionPosition);
-					// Same linear falloff: at 2.5 units with radius 5 and damage 100, 50 hit
+					// Linear falloff: at 2.5 units with radius 5 and damage 100, 50 hit
 					// points.
 					var hitPoints = 1.0f - UnityEngine.Mathf.Clamp01(distance / this.explosionRadius);
 					hitPoints *= this.explosionDamage;

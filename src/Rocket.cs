@@ -43,7 +43,7 @@ public class Rocket : global::UnityEngine.MonoBehaviour
 		// Detach Smoke
 		var smoke = this.GetComponentInChildren(typeof(global::UnityEngine.ParticleEmitter)) as global::UnityEngine.ParticleEmitter;
 
-		if ((bool)smoke)
+		if (smoke)
 		{
 			smoke.emit = false;
 		}

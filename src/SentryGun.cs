@@ -63,7 +63,6 @@ public class SentryGun : global::UnityEngine.MonoBehaviour
 			return false;
 		}
 		global::UnityEngine.RaycastHit hit;
-		hit = new UnityEngine.RaycastHit();
 		// Visible only when the line's first hit is the target transform itself; a hit on a child
 		// collider of the target counts as blocked.
 		return global::UnityEngine.Physics.Linecast(this.transform.position, this.target.position, out hit) && hit.transform == this.target;

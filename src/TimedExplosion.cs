@@ -24,14 +24,10 @@ public class TimedExplosion : global::UnityEngine.MonoBehaviour
 	{
 		var explosionPosition = this.transform.position;
 		var colliders = UnityEngine.Physics.OverlapSphere(explosionPosition, this.explosionRadius);
-		int i = 0;
 		
-		global::UnityEngine.Collider[] enumerator;
-		enumerator = colliders;
-		
-		for( i = 0; i < enumerator.Length; ++i )
+		for( int i = 0; i < colliders.Length; ++i )
 		{
-			global::UnityEngine.Collider hit = enumerator[i];
+			global::UnityEngine.Collider hit = colliders[i];
 			var closestPoint = hit.ClosestPointOnBounds(explosionPosition);
 			var distance = UnityEngine.Vector3.Distance(closestPoint, explosionPosition);
 			// Damage falls off linearly from the nearest bounds point: with radius 5 and damage
@@ -44,15 +40,10 @@ public class TimedExplosion : global::UnityEngine.MonoBehaviour
 		// Force is applied in a second pass, only after every collider in range has been sent its
 		// damage.
 		colliders = UnityEngine.Physics.OverlapSphere(explosionPosition, this.explosionRadius);
-
-		int j = 0;
 		
-		global::UnityEngine.Collider[] enumerator_0;
-		enumerator_0 = colliders;
-		
-		for( j = 0; j < enumerator_0.Length; ++j )
+		for( int j = 0; j < colliders.Length; ++j )
 		{
-			global::UnityEngine.Collider hit = enumerator_0[j];
+			global::UnityEngine.Collider hit = colliders[j];
 			if (hit.rigidbody)
 			{
 				hit.rigidbody.AddExplosionForce(this.explosionPower, explosionPosition, this.explosionRadius, 3.0f);

@@ -15,10 +15,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static string op_Addition(string left, object right) { return left + right; }
-
-		public static object Coerce(object value, Type type) { return value == null || type.IsInstanceOfType(value) ? value : Convert.ChangeType(value, type); }
-
 		public static int UnboxInt32(object value) { return Convert.ToInt32(value); }
 
 		// A destroyed engine object is false.
