@@ -26,7 +26,7 @@ public class Stats{
 	
 	private float getRatio(int x, int y){
 		// A zero denominator is treated as 1, so 7 kills and 0 deaths gives a ratio of 7.
-		return truncate((1f*x)/(y == 0 ? 1: y), XP_PER_WAVE);
+		return truncate((1f*x)/(y == 0 ? 1: y), 100);
 	}
 	
 	private float truncate(float v, int digit){

@@ -55,8 +55,8 @@ public class SurvivalMode : GameMode
 	{
 		if (!isWaveStillGoing())
 		{
-			// Countdown in whole seconds from the 20-second timer, truncated toward zero.
-			int secondsLeft = (int)(20 - nextWaveTimer.getValue() * 20);
+			// Countdown in whole seconds left on the next-wave timer, truncated toward zero.
+			int secondsLeft = (int)(nextWaveTimer.maxReloadTime - nextWaveTimer.getValue() * nextWaveTimer.maxReloadTime);
 			GUIHandler.box(new Rect(15, 15, 300, 50), "Wave cleared!\nNext wave starts in: " + secondsLeft);
 		}
 	}
