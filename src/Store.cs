@@ -28,9 +28,9 @@ public class Store : playerInteractor
 
 	public override string frisbeeNameExtract(string raw)
 	{
-		string[] array = raw.Split("("[0]);
+		string[] halves = raw.Split("("[0]);
 		// Text before the first "(", or the whole string if none is present.
-		return array[0];
+		return halves[0];
 	}
 
 	protected override void playerInsideEvent()

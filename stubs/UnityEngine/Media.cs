@@ -145,14 +145,14 @@ namespace UnityEngine
 	public class AudioSource : Component
 	{
 		public AudioClip clip;
-		float started;
+		float playedAt;
 
 		// Seconds since Play.
-		public float time { get { return Time.time - started; } }
+		public float time { get { return Time.time - playedAt; } }
 
 		public void Play()
 		{
-			started = Time.time;
+			playedAt = Time.time;
 			Console.WriteLine("sound: " + clip.name);
 		}
 
