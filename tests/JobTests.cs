@@ -2,11 +2,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of shared/JOBS.md, numbered as there.
+// One test for each of the game's jobs, played from the main menu through the host example.
 public class JobTests
 {
 	[Fact]
-	public void Job01_MenuPicksEachMapOrQuits()
+	public void MenuPicksEachMapOrQuits()
 	{
 		Play.Start("frames 1");
 		foreach (string button in new[] { "damButton", "bridgeButton", "carlisleButton", "quitButton", "Dam Mission" })
@@ -23,7 +23,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_MatchStartsAtRespawnWithTheFarthestSpawnsFirst()
+	public void MatchStartsAtRespawnWithTheFarthestSpawnsFirst()
 	{
 		Play.Start("click bridgeButton", "frames 2");
 		Transform player = GameObject.Find("Player(Clone)").transform;
@@ -37,7 +37,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job03_ClearedWaveCountsDownHealsAndBringsTheNext()
+	public void ClearedWaveCountsDownHealsAndBringsTheNext()
 	{
 		Play.Start("click bridgeButton", "frames 110");
 		var player = Play.Get<healthManager>("Player(Clone)");
@@ -54,7 +54,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_DamMissionFillsEverySpawnPointAndEndsWithRetryOrQuit()
+	public void DamMissionFillsEverySpawnPointAndEndsWithRetryOrQuit()
 	{
 		Play.Start("click Dam Mission", "frames 2");
 		Assert.Equal(new[] { 2f, 14, 18, 22 }, Play.All("Enemy(Clone)").Select(e => e.transform.position.z));
@@ -69,7 +69,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_QuickThrowSpendsReloadAndAmmoOnTheHud()
+	public void QuickThrowSpendsReloadAndAmmoOnTheHud()
 	{
 		Play.Start("click bridgeButton", "frames 30");
 		Assert.Equal(12, Play.Count(Play.Screen, "texture frisbeeIcon"));
@@ -85,7 +85,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_HeldRightButtonChargesAForehandThrow()
+	public void HeldRightButtonChargesAForehandThrow()
 	{
 		Play.Start("click bridgeButton", "frames 30", "press Fire2", "frames 25");
 		Assert.Contains("texture forehandReticle (480, 352, 64, 64)", Play.Screen);
@@ -96,7 +96,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_NumberKeysSwitchOnlyToOwnedDiscs()
+	public void NumberKeysSwitchOnlyToOwnedDiscs()
 	{
 		Play.Start("click bridgeButton", "frames 30", "press 2", "frames 1", "release 2", Play.Throw);
 		Assert.Single(Play.All("Disc(Clone)"));
@@ -105,7 +105,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_DiscLiftsSpinsHitsEnemiesAndVehiclesThenDespawns()
+	public void DiscLiftsSpinsHitsEnemiesAndVehiclesThenDespawns()
 	{
 		Play.Start("click bridgeButton", "frames 30", Play.Throw, "frames 3");
 		Transform disc = GameObject.Find("Disc(Clone)").transform;
@@ -120,7 +120,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_FireDiscBecomesAFireballThatBurns()
+	public void FireDiscBecomesAFireballThatBurns()
 	{
 		Play.Start("click bridgeButton", "frames 5", Play.Buy("Fire disc"), "press 2", "frames 1", "release 2", "frames 30", Play.Throw, "frames 5");
 		Assert.Single(Play.All("Fireball(Clone)"));
@@ -129,7 +129,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_ForcetilePushesTheEnemyAwayThenSlowsAndVanishes()
+	public void ForcetilePushesTheEnemyAwayThenSlowsAndVanishes()
 	{
 		Play.Start("click bridgeButton", "frames 5", Play.Buy("Forcetile"), "press 2", "frames 1", "release 2", "frames 30", Play.Throw, "frames 20");
 		Assert.Contains(Play.All("Enemy(Clone)"), e => e.transform.position.z > 4 && e.transform.position.z < 12);
@@ -138,7 +138,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job10_KilledEnemyLeavesARagdollAndPays()
+	public void KilledEnemyLeavesARagdollAndPays()
 	{
 		Play.Start("click bridgeButton", "frames 30");
 		// The player's bar and three enemies' in view, each a faded bar and a filled one
@@ -152,7 +152,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_DeadPlayerGetsTheEndScreenRetryAndQuit()
+	public void DeadPlayerGetsTheEndScreenRetryAndQuit()
 	{
 		string output = Play.Start("click carlisleButton", "frames 100");
 		Assert.Contains("sound: endGame", output);
@@ -169,7 +169,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_StoreOpensWithEnterSellsAndCloses()
+	public void StoreOpensWithEnterSellsAndCloses()
 	{
 		Play.Start("click bridgeButton", "frames 5", "press Enter", "frames 1", "release Enter");
 		Assert.Contains("box \"Available Frisbees\"", Play.Screen);
@@ -183,7 +183,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_VehicleIsEnteredDrivenLeftAndHurts()
+	public void VehicleIsEnteredDrivenLeftAndHurts()
 	{
 		Play.Start("click bridgeButton", "frames 5", "axis Horizontal -1", "frames 40", "axis Horizontal 0", "press Enter", "frames 1", "release Enter");
 		var car = Play.Get<vehicle>("Vehicle");
@@ -207,7 +207,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_SentryAimsAndFiresRocketsThatExplode()
+	public void SentryAimsAndFiresRocketsThatExplode()
 	{
 		Play.Start("click carlisleButton", "frames 15");
 		Transform gun = GameObject.Find("SentryGun").transform, player = GameObject.Find("Player(Clone)").transform;
@@ -219,7 +219,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_WeaponRackFiresTheChildPickedByKeys()
+	public void WeaponRackFiresTheChildPickedByKeys()
 	{
 		Play.Start("click carlisleButton", "frames 1");
 		var rack = new GameObject("Rack");
@@ -240,7 +240,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job16_MusicMovesOnEightSecondsBeforeTheEnd()
+	public void MusicMovesOnEightSecondsBeforeTheEnd()
 	{
 		Assert.DoesNotContain("sound: music2", Play.Start("click bridgeButton", "frames 590"));
 		string output = Play.Feed("frames 20");
@@ -249,7 +249,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job17_EnemyAnimationCrossfadesOnSpeed()
+	public void EnemyAnimationCrossfadesOnSpeed()
 	{
 		Play.Start("click bridgeButton", "frames 2");
 		GameObject enemy = Play.All("Enemy(Clone)")[0];
@@ -263,7 +263,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job18_JumpBlocksTheNextForItsInterval()
+	public void JumpBlocksTheNextForItsInterval()
 	{
 		Play.Start("click bridgeButton", "frames 2", "press Jump", "frames 2", "release Jump");
 		var motor = Play.Get<CharacterMotor>("Player(Clone)");
@@ -277,7 +277,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job19_EffectsDestroyThemselvesAfterTheirTimeOut()
+	public void EffectsDestroyThemselvesAfterTheirTimeOut()
 	{
 		Play.Start("click bridgeButton", "frames 30", Play.Throw, "frames 10");
 		GameObject ragdoll = GameObject.Find("Ragdoll(Clone)");
@@ -289,7 +289,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job20_StatsOfAMatch()
+	public void StatsOfAMatch()
 	{
 		Play.Start("click carlisleButton", "frames 100");
 		Stats stats = Play.Mode.stats;
