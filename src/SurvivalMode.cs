@@ -72,15 +72,15 @@ public class SurvivalMode : GameMode
 		((healthManager)player.GetComponent(typeof(healthManager))).heal(100);
 		// Enemy count grows with the wave: wave 2 requests 8 enemies.
 		Array bestConfiguration = autoSpawnPoint.getBestConfiguration(player, (int)(2 + 3 * wave));
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(bestConfiguration[1]);
+		IEnumerator enumerator = ((Array)bestConfiguration[1]).GetEnumerator();
 		while (enumerator.MoveNext())
 		{
-			int index = RuntimeServices.UnboxInt32(enumerator.Current);
+			int index = (int)enumerator.Current;
 			enemies.Add(spawnEnemy((Vector3)autoSpawnPoint.spawnPoints[index]));
 		}
 		// Element 0 holds the number of reinforcement rounds; element 1 holds the spawn point
 		// indexes.
-		reinforcementsToBeSpawned = RuntimeServices.UnboxInt32(bestConfiguration[0]);
+		reinforcementsToBeSpawned = (int)bestConfiguration[0];
 		// Restarting the timer delays the first reinforcement round by a full 2 seconds.
 		if (reinforcementTimer.canShoot())
 		{
@@ -90,7 +90,7 @@ public class SurvivalMode : GameMode
 
 	public virtual void spawnReinforcements()
 	{
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(autoSpawnPoint.spawnPoints);
+		IEnumerator enumerator = autoSpawnPoint.spawnPoints.GetEnumerator();
 		// Each reinforcement round spawns one enemy at every spawn point.
 		while (enumerator.MoveNext())
 		{

@@ -15,8 +15,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static int UnboxInt32(object value) { return Convert.ToInt32(value); }
-
 		// A destroyed engine object is false.
 		public static bool ToBool(object value)
 		{
@@ -37,10 +35,5 @@ namespace UnityScript.Lang
 		public object this[int index] { get { return items[index]; } set { items[index] = value; } }
 		public void Add(object value) { items.Add(value); }
 		public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
-	}
-
-	public static class UnityRuntimeServices
-	{
-		public static IEnumerator GetEnumerator(object value) { return ((IEnumerable)value).GetEnumerator(); }
 	}
 }
